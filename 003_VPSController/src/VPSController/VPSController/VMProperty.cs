@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace VPSController
+{
+    public partial class VMProperty : Form
+    {
+        public VMProperty()
+        {
+            InitializeComponent();
+        }
+    }
+}

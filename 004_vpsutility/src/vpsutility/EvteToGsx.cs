@@ -1,0 +1,9 @@
+using Quarovel.Tools.ConfigFile;
+
+namespace VPSController.VpsUtility
+{
+    public class EvteToGsx
+    {
+        private EvteToGsx() { }
+    }
+}
