@@ -84,7 +84,7 @@ namespace VMCOMLib {
     [Guid("BFBBE61C-DBBE-40C7-A1DF-5EBD3A9A31FC")]
     [ClassInterface(ClassInterfaceType.None)]
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
-    public class VmCollectionClass : IVmCollection, VmCollection, System.Collections.IEnumerable {
+    public partial class VmCollectionClass : IVmCollection, VmCollection, System.Collections.IEnumerable {
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(-4)]

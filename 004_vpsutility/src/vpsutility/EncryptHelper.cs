@@ -1,6 +1,5 @@
 using System;
 using McVpsService.Model;
-using Quarovel.Tools.Encryption;
 
 namespace VPSController.VpsUtility
 {
@@ -19,7 +18,7 @@ namespace VPSController.VpsUtility
         public static string getCommunicationEncrypt(int iCommandObjectLen,string DesIp, string DesMac, string DesBIOS, string SrcIp)
         {
             string OriginalEncryptData = string.Format("{0}{1}{2}{3}{4}",iCommandObjectLen,DesIp, DesMac, DesBIOS, SrcIp);
-            return MD5.getMD5(MD5.getMD5(OriginalEncryptData));
+            return Encrypt.md5(Encrypt.md5(OriginalEncryptData));
         }
 
         /// <summary>
@@ -29,7 +28,7 @@ namespace VPSController.VpsUtility
         {
             string OriginalEncryptData = string.Format("{0}{1}{2}{3}{4}{5}{6}", 
                 DesBIOS, DesIp, DesMac, C.SendTime,C.Id,C.Type,C.Command);
-            return MD5.getMD5(OriginalEncryptData);
+            return Encrypt.md5(OriginalEncryptData);
         }
     }
 

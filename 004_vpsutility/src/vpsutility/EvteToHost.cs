@@ -13,13 +13,13 @@ namespace VPSController.VpsUtility
         /// </summary>
         public static string BackupFtpRoot()
         {
-            IniFile.FilePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VMconfig.ini");
+            IniFile.FilePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VMConfig.ini");
             return IniFile.read("SERVER", "serverFtpDir");
         }
 
         public static string VmRoot()
         {
-            IniFile.FilePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VMconfig.ini");
+            IniFile.FilePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VMConfig.ini");
             return IniFile.read("EvteTo", "VMDestinationDir");
         }
 

@@ -32,11 +32,16 @@ namespace VPSController.VpsModule
 
         private void btn_refreshVPS_Click(object sender, EventArgs e)
         {
+            this.getVpsList(this.lv_VPS);
         }
 
         private void getVpsList(ListView lv)
         {
             lv.Items.Clear();
+            foreach (VPSController.Module.Vps vps in new VMOperation("", "", "", 0).getList())
+            {
+                lv.Items.Add(vps.DisplayName).SubItems.Add(vps.ConfigurationFile);
+            }
         }
 
         protected override void Dispose(bool disposing)
@@ -173,7 +178,7 @@ namespace VPSController.VpsModule
         {
             if (DialogResult.Yes.Equals(MessageBox.Show("您需要加载本机的VPS列表吗？", "VPS列表选择", MessageBoxButtons.YesNo, MessageBoxIcon.Question)))
             {
-                new VMOperation("", "", "", 0);
+                this.getVpsList(this.lv_VPS);
             }
         }
     }

@@ -3,7 +3,6 @@ using System;
 
 using Quarovel;
 using Quarovel.SystemObjects;
-using Quarovel.SQLDBObject;
 
 namespace VPSController.DDL
 {

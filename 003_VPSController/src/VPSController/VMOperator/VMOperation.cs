@@ -6,7 +6,7 @@ using System.Text;
 using VPSController.DDL;
 using VPSController.Module;
 using Quarovel.SystemObjects;using VPSController;
-using Quarovel.Tools.ConfigFile;using Quarovel.CodeSecurity;
+using Quarovel.Tools.ConfigFile;
 using System.IO;
 using System.Threading;
 
@@ -231,13 +231,13 @@ namespace VPSController
 
                 vmc.Connect(vmcp, vmid.ToString());
 
-                int MemSize = int.Parse(vmc.get_GuestInfo("memsize"));
-                int ProcessCount = int.Parse(vmc.get_GuestInfo(""));
-                int Mory = int.Parse(vmc.get_GuestInfo("memsize"));
+                int MemSize = int.Parse(vmc.get_Config("memsize"));
+                int ProcessCount = 1;
+                int Mory = int.Parse(vmc.get_Config("memsize"));
                 string ConfigFilename = vmc.ConfigFileName;
-                string DisplayName = vmc.get_GuestInfo("displayName");
-                string Disk1 = vmc.get_GuestInfo("scsi0:0.fileName");
-                string Disk2 = vmc.get_GuestInfo("scsi0:1.fileName");
+                string DisplayName = vmc.get_Config("displayName");
+                string Disk1 = vmc.get_Config("scsi0:0.fileName");
+                string Disk2 = vmc.get_Config("scsi0:1.fileName");
                 VVMCOMLib.VmExecutionState State = vmc.ExecutionState;
 
                 _vp.addHardware(1, MemSize, Disk1, Disk2);

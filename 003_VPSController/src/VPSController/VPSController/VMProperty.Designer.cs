@@ -53,6 +53,7 @@ namespace VPSController
             this.btn_Ok.TabIndex = 0;
             this.btn_Ok.Text = "确定(OK)";
             this.btn_Ok.UseVisualStyleBackColor = true;
+            this.btn_Ok.DialogResult = System.Windows.Forms.DialogResult.OK;
             // 
             // btn_Cancel
             // 
@@ -62,6 +63,7 @@ namespace VPSController
             this.btn_Cancel.TabIndex = 1;
             this.btn_Cancel.Text = "取消(Cancel)";
             this.btn_Cancel.UseVisualStyleBackColor = true;
+            this.btn_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             // 
             // cbx_VM
             // 

@@ -22,12 +22,16 @@ namespace VPSController.VpsForms
             setCursorToEnd();
         }
 
+        private bool _executing = false;//执行命令时，本方法自己改动文本引起的TextChanged不再处理
+
         private void rtbx_Command_TextChanged(object sender, EventArgs e)
         {
+            if (_executing) return;
             try
             {
                 if (rtbx_Command.Text.LastIndexOf("\n") == rtbx_Command.Text.Length - 1)//Means is the new Line.
                 {
+                    _executing = true;
                     //截取掉最后的>> 来提供执行
                     string cmd = rtbx_Command.Lines[rtbx_Command.Lines.Count() - 2].Remove(0, 2).ToLower();
                     if (cmd.Length > 0)
@@ -65,6 +69,7 @@ namespace VPSController.VpsForms
                 }
             }
             catch (Exception ex) { MessageBox.Show(ex.ToString()); }
+            finally { _executing = false; }
         }
 
         private void newCommandLine(RichTextBox rc)

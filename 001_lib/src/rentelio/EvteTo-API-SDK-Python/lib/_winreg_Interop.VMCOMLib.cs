@@ -5,7 +5,7 @@ namespace VMCOMLib
     using System.Runtime.InteropServices;
 
     [ComImport, Guid("38DB77F9-058D-4955-98AA-4A9F3B6A5B06"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("VMCOMLib._IVmCtlEvents\0\0")]
-    public class VmCtlClass : IVmCtl3, VmCtl, _IVmCtlEvents_Event, IVmCtl2, IVmCtl
+    public partial class VmCtlClass : IVmCtl3, VmCtl, _IVmCtlEvents_Event, IVmCtl2, IVmCtl
     {
         [DispId(2), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Start([In, ComAliasName("VMCOMLib.VmPowerOpMode")] VmPowerOpMode mode);
@@ -182,7 +182,7 @@ namespace VMCOMLib
     }
 
     [Guid("74FF4B77-1247-4797-BA08-D4E9F2A1DCF9"), ComSourceInterfaces("VMCOMLib._IVmServerCtlEvents\0\0"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), ComImport]
-    public class VmServerCtlClass : IVmServerCtl2, VmServerCtl, _IVmServerCtlEvents_Event, IVmServerCtl
+    public partial class VmServerCtlClass : IVmServerCtl2, VmServerCtl, _IVmServerCtlEvents_Event, IVmServerCtl
     {
         [DispId(6), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Connect([In, MarshalAs(UnmanagedType.Interface)] VmConnectParams credentials);

@@ -30,26 +30,26 @@ namespace LogHelper
             {
                 case LogType.PerDay:
                     LogFileName = Path.Combine(targetDir,
-                           string.Format("{0}.{1}", now.ToShortDateString(), "log"));
+                           string.Format("{0}.{1}", now.ToString("yyyy-MM-dd"), "log"));
                     break;
                 case LogType.PerHour:
                     LogFileName =Path.Combine(targetDir,
-                            string.Format("{0}{1}.{2}", now.ToShortDateString(), now.Hour, "log")
+                            string.Format("{0}{1}.{2}", now.ToString("yyyy-MM-dd"), now.Hour, "log")
                             );
                     break;
                 case LogType.PerMinute:
                     LogFileName = Path.Combine(targetDir,
-                              string.Format("{0}{1}.{2}", now.ToShortDateString(), now.ToShortTimeString().Replace(":", ""), "log")
+                              string.Format("{0}{1}.{2}", now.ToString("yyyy-MM-dd"), now.ToString("HHmm"), "log")
                               );
                     break;
                 case LogType.PerSecond:
                     LogFileName = Path.Combine(targetDir,
-                               string.Format("{0}.{1}", now.ToString().Replace(":", "").Replace(" ", ""), "log")
+                               string.Format("{0}.{1}", now.ToString("yyyy-MM-ddHHmmss"), "log")
                                );
                     break;
                 default:
                     LogFileName = Path.Combine(targetDir,
-                               string.Format("{0}{1}.{2}", now.ToString().Replace(":", "").Replace(" ", ""),now.Millisecond, "log")
+                               string.Format("{0}{1}.{2}", now.ToString("yyyy-MM-ddHHmmss"),now.Millisecond, "log")
                                );
                     break;
             }
