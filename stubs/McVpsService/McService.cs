@@ -87,8 +87,11 @@ namespace McVpsService
                     }
                     return names.ToArray();
                 case "update":
-                    Directory.CreateDirectory(_pluginDir);
-                    File.WriteAllBytes(Path.Combine(_pluginDir, Path.GetFileName(data.Command)), (byte[])data.Result);
+                    lock (_pluginDir) // here every VPS is this one machine: one writer at a time
+                    {
+                        Directory.CreateDirectory(_pluginDir);
+                        File.WriteAllBytes(Path.Combine(_pluginDir, Path.GetFileName(data.Command)), (byte[])data.Result);
+                    }
                     return true;
             }
             return null;
