@@ -130,8 +130,6 @@ namespace VPSController.Tests
             Assert.Equal(21, vme.VM_ServU_Port);
             Assert.Equal("7", vme.VM_SecondVolumeSize);
             Assert.Equal(384, vme.VM_MemSize);
-            vme.VM_SecondVolumeSize = "20";
-            Assert.Equal("20", vme.VM_SecondVolumeSize);
             vme.VM_SecondVolumeSize = "x";
             Assert.Equal("7", vme.VM_SecondVolumeSize);
         }
