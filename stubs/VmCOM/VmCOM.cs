@@ -175,26 +175,30 @@ namespace VMCOMLib
 
         public virtual string get_Config(string key)
         {
-            foreach (string line in File.ReadAllLines(Vmx))
-            {
-                int eq = line.IndexOf('=');
-                if (eq > 0 && string.Equals(line.Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
-                    return line.Substring(eq + 1).Trim().Trim('"');
-            }
-            return "";
+            string[] lines = File.ReadAllLines(Vmx);
+            int at = FindKey(lines, key);
+            return at < 0 ? "" : lines[at].Substring(lines[at].IndexOf('=') + 1).Trim().Trim('"');
         }
 
         public virtual void set_Config(string key, string pVal)
         {
             List<string> lines = new List<string>(File.ReadAllLines(Vmx));
             string entry = key + " = \"" + pVal + "\"";
-            int at = lines.FindIndex(delegate(string line)
-            {
-                int eq = line.IndexOf('=');
-                return eq > 0 && string.Equals(line.Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase);
-            });
+            int at = FindKey(lines, key);
             if (at >= 0) lines[at] = entry; else lines.Add(entry);
             File.WriteAllLines(Vmx, lines.ToArray());
+        }
+
+        // the line of a key; keys are case-insensitive
+        private static int FindKey(IList<string> lines, string key)
+        {
+            for (int i = 0; i < lines.Count; i++)
+            {
+                int eq = lines[i].IndexOf('=');
+                if (eq > 0 && string.Equals(lines[i].Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                    return i;
+            }
+            return -1;
         }
 
         public virtual string get_GuestInfo(string key)
