@@ -21,7 +21,7 @@ namespace VPSController.Tests
             {
                 string text = "entry " + type + " " + Guid.NewGuid();
                 Log.log(text, type);
-                Assert.Single(Directory.GetFiles(ServiceLog).Where(f => File.ReadAllText(f).Contains(text)));
+                Assert.Single(Directory.GetFiles(ServiceLog), f => File.ReadAllText(f).Contains(text));
             }
 
             string first = Guid.NewGuid().ToString(), second = Guid.NewGuid().ToString();
