@@ -20,8 +20,35 @@ namespace VMCOMLib {
         [DispId(8)]
         void Connect([In()] [MarshalAs(UnmanagedType.Interface)] VmConnectParams credentials, [In()] [MarshalAs(UnmanagedType.BStr)] string vmIdentifier);
         
+        [DispId(9)]
+        new VmQuestion PendingQuestion {
+            [DispId(9)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
+        
         [DispId(10)]
         void AnswerQuestion([In()] [MarshalAs(UnmanagedType.Interface)] VmQuestion question, [In()] int choice);
+        
+        [ComAliasName("VMCOMLib.VmExecutionState")]
+        [DispId(11)]
+        new VmExecutionState ExecutionState {
+            [DispId(11)]
+            [return: ComAliasName("VMCOMLib.VmExecutionState")]
+            get;
+        }
+        
+        [IndexerName("GuestInfo")]
+        [DispId(12)]
+        new string this[[In()] [MarshalAs(UnmanagedType.BStr)] string key] {
+            [DispId(12)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [DispId(12)]
+            [param: In()]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
         
         [DispId(13)]
         [return: MarshalAs(UnmanagedType.BStr)]
@@ -29,6 +56,18 @@ namespace VMCOMLib {
         
         [DispId(13)]
         void set_Config([In()] [MarshalAs(UnmanagedType.BStr)] string key, [In()] [MarshalAs(UnmanagedType.BStr)] string pVal);
+        
+        [DispId(14)]
+        new int Heartbeat {
+            [DispId(14)]
+            get;
+        }
+        
+        [DispId(15)]
+        new int ToolsLastActive {
+            [DispId(15)]
+            get;
+        }
         
         [DispId(16)]
         void ConnectDevice([In()] [MarshalAs(UnmanagedType.BStr)] string devName);
@@ -63,12 +102,49 @@ namespace VMCOMLib {
         [TypeLibFunc(TypeLibFuncFlags.FHidden)]
         void set_Timeout([In()] VmTimeoutId Id, [In()] int pVal);
         
+        [DispId(24)]
+        new string ConfigFileName {
+            [DispId(24)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+        
         [DispId(25)]
         [return: MarshalAs(UnmanagedType.BStr)]
         string get_Resource([In()] [MarshalAs(UnmanagedType.BStr)] string key);
         
         [DispId(25)]
         void set_Resource([In()] [MarshalAs(UnmanagedType.BStr)] string key, [In()] [MarshalAs(UnmanagedType.BStr)] string pVal);
+        
+        [DispId(26)]
+        new int Uptime {
+            [DispId(26)]
+            get;
+        }
+        
+        [DispId(27)]
+        new int Id {
+            [DispId(27)]
+            get;
+        }
+        
+        [DispId(28)]
+        new int Pid {
+            [DispId(28)]
+            get;
+        }
+        
+        [DispId(29)]
+        new int Capabilities {
+            [DispId(29)]
+            get;
+        }
+        
+        [DispId(30)]
+        new int RemoteConnections {
+            [DispId(30)]
+            get;
+        }
         
         [DispId(31)]
         void AddRedo([In()] [MarshalAs(UnmanagedType.BStr)] string diskDevName);
@@ -123,6 +199,13 @@ namespace VMCOMLib {
         
         [DispId(6)]
         new void Connect([In()] [MarshalAs(UnmanagedType.Interface)] VmConnectParams credentials);
+        
+        [DispId(7)]
+        new VmCollection RegisteredVmNames {
+            [DispId(7)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+        }
         
         [DispId(8)]
         new void RegisterVm([In()] [MarshalAs(UnmanagedType.BStr)] string vmName);

@@ -102,6 +102,15 @@ namespace VMCOMLib
 
         [DispId(28)]
         public virtual extern int Pid { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+        // The members that IVmCtl3 redeclares from IVmCtl2 and that have no public member above or in the class.
+        extern VmQuestion IVmCtl3.PendingQuestion { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        extern string IVmCtl3.this[[In, MarshalAs(UnmanagedType.BStr)] string key] { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+        extern int IVmCtl3.Heartbeat { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        extern int IVmCtl3.ToolsLastActive { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        extern int IVmCtl3.Uptime { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        extern int IVmCtl3.Capabilities { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        extern int IVmCtl3.RemoteConnections { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 
     [ComImport]
