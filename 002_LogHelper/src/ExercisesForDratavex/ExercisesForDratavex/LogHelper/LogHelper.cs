@@ -9,6 +9,8 @@ namespace LogHelper
     /// </summary>
     public class LogHelper
     {
+        private static readonly object LogLock = new object(); //同时写日志的线程一次一个
+
         private LogHelper()
         {
            
@@ -55,6 +57,7 @@ namespace LogHelper
             }
 
             //文件不存在就新建一个文件
+            lock (LogLock)
             try
             {
                 if (!File.Exists(LogFileName))
@@ -96,6 +99,7 @@ namespace LogHelper
             }
             if(!Directory.Exists(outputDir))
                 Directory.CreateDirectory(outputDir);
+            lock (LogLock)
             try
             {
                 if (!File.Exists(filename))
