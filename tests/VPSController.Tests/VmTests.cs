@@ -147,14 +147,15 @@ namespace VPSController.Tests
                 GsxVM vm = new GsxVM(Path.GetDirectoryName(vmx), "winNetEnterprise.vmx");
                 vm.Connect();
 
-                SCSI first = vm.getSCSI()[0];
+                SCSI first = Assert.Single(vm.getSCSI());
                 Assert.Equal("TRUE", first.present);
                 Assert.Equal("winNetEnterprise.vmdk", first.fileName);
                 Assert.Empty(vm.getIDE());
 
                 File.WriteAllText(vmx, File.ReadAllText(vmx).Replace("ide0:0.present = \"FALSE\"", "ide0:0.present = \"TRUE\"")
-                    + "scsi0:1.present = \"FALSE\"\nide0:0.fileName = \"cd.iso\"\nide0:0.deviceType = \"cdrom-image\"\n");
-                Assert.Equal(4 * 16 - 1, vm.getSCSI().Count);
+                    + "scsi0:1.present = \"FALSE\"\nscsi0:2.present = \"TRUE\"\nscsi0:2.fileName = \"data.vmdk\"\n"
+                    + "ide0:0.fileName = \"cd.iso\"\nide0:0.deviceType = \"cdrom-image\"\n");
+                Assert.Equal(new[] { "winNetEnterprise.vmdk", "data.vmdk" }, vm.getSCSI().Select(disk => disk.fileName));
                 IDE cdrom = vm.getIDE().Single();
                 Assert.Equal("cd.iso", cdrom.fileName);
                 Assert.Equal("cdrom-image", cdrom.deviceType);

@@ -103,8 +103,12 @@ namespace VPSController.VpsUtility
                     string SCSIPropval = string.Format("scsi{0}:{1}", i, j);
                     SCSI s = new SCSI();
 
-                    s.present = _VmCtl.get_Config(SCSIPropval+".present");
-                    if (s.present.ToLower() == "false") continue;
+                    try
+                    {
+                        s.present = _VmCtl.get_Config(SCSIPropval+".present");
+                    }
+                    catch { }
+                    if (string.IsNullOrEmpty(s.present) || s.present.ToLower() == "false") continue;
                     try
                     {
                         s.fileName = _VmCtl.get_Config(SCSIPropval + ".fileName");
@@ -152,8 +156,12 @@ namespace VPSController.VpsUtility
                     string SCSIPropval = string.Format("ide{0}:{1}", i, j);
                     IDE s = new IDE();
 
-                    s.present = _VmCtl.get_Config(SCSIPropval + ".present");
-                    if (s.present.ToLower() == "false") continue;
+                    try
+                    {
+                        s.present = _VmCtl.get_Config(SCSIPropval + ".present");
+                    }
+                    catch { }
+                    if (string.IsNullOrEmpty(s.present) || s.present.ToLower() == "false") continue;
                     try
                     {
                         s.fileName = _VmCtl.get_Config(SCSIPropval + ".fileName");
