@@ -1,7 +1,7 @@
 // Stand-in for McService, the agent that runs inside each VPS (stubs/, not the product's code).
 // It listens on loopback at McService's port and answers each CommunicationData that arrives, for real
 // on this machine: "cmd" runs the command with the machine's shell and returns its output, "drivers"
-// returns the names of the ready drives, "update" stores the received plug-in file in its plug-in folder
+// returns the ready drives with their sizes, "update" stores the received plug-in file in its plug-in folder
 // and answers true. Usage: mono McVpsService.exe [plug-in folder]
 using System;
 using System.Collections.Generic;
@@ -80,12 +80,13 @@ namespace McVpsService
                 case "cmd":
                     return Run(data.Command);
                 case "drivers":
-                    List<string> names = new List<string>();
+                    List<LogicDriver> drives = new List<LogicDriver>();
                     foreach (DriveInfo drive in DriveInfo.GetDrives())
                     {
-                        if (drive.IsReady) names.Add(drive.Name);
+                        if (drive.IsReady)
+                            drives.Add(new LogicDriver { Name = drive.Name, TotalSize = drive.TotalSize, TotalFreeSpace = drive.TotalFreeSpace, AvailableFreeSpace = drive.AvailableFreeSpace });
                     }
-                    return names.ToArray();
+                    return drives.ToArray();
                 case "update":
                     lock (_pluginDir) // here every VPS is this one machine: one writer at a time
                     {

@@ -56,7 +56,7 @@ namespace VPSController.Tests
         }
 
         [Fact]
-        public void CreateVpsRefusesAtTwentySevenVps()
+        public void CreateVpsRefusesAtTwentySevenVpsAndReportsABadServerPort()
         {
             using (World w = new World())
             using (frm_main form = OpenForm(w))
@@ -66,6 +66,11 @@ namespace VPSController.Tests
                 Assert.Equal(new[] { "" }, Ui.Click(form, "btn_createVM_Click"));
                 Assert.False(Directory.Exists(Path.Combine(w.Vps, "alice-192.168.0.5")));
                 Assert.True(Ui.Get<Button>(form, "btn_createVM").Enabled);
+
+                Ui.Get<TextBox>(form, "tbx_serverPort").Text = "";
+                Assert.Equal(new[] { "系统错误" }, Ui.Click(form, "btn_createVM_Click"));
+                Assert.True(Ui.Get<Button>(form, "btn_createVM").Enabled);
+                Assert.Equal("VPS开通失败。", Ui.Get<ToolStripStatusLabel>(form, "tssl_Status").Text);
             }
         }
 

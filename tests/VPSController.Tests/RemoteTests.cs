@@ -1,7 +1,14 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
 using System.Windows.Forms;
+using McVpsService.Model;
 using VPSController.BLL;
 using VPSController.BLL.CommandLine;
 using VPSController.VpsForms;
@@ -66,6 +73,32 @@ namespace VPSController.Tests
                 string root = Path.GetPathRoot(World.Bin);
                 Assert.Contains(root + Environment.NewLine + string.Format("硬盘总大小:{0:N} bytes", new DriveInfo(root).TotalSize), info.Text);
                 Assert.Contains("硬盘可用大小:", info.Text);
+            }
+        }
+
+        [Fact]
+        public void LogicDriversShowsTheSizesThatTheVpsSendsAndRefusesOtherReplies()
+        {
+            using (World w = new World())
+            using (VpsLogicDrivers form = new VpsLogicDrivers())
+            {
+                string vmx = w.NewVps("a", false);
+                File.WriteAllText(vmx, File.ReadAllText(vmx).Replace("127.0.0.1", "127.0.0.3"));
+                new VMOperation("", "", "", 0).startVM(vmx);
+                form.Show();
+                Ui.Get<ComboBox>(form, "cbx_VpsList").SelectedIndex = 0;
+
+                Thread agent = AnswerOnce("127.0.0.3", new[] { new LogicDriver { Name = "C:\\", TotalSize = 1000, TotalFreeSpace = 600, AvailableFreeSpace = 500 } });
+                Assert.Empty(Ui.Click(form, "btn_startCMD_Click"));
+                agent.Join();
+                Assert.Contains(string.Join(Environment.NewLine, "C:\\", string.Format("硬盘总大小:{0:N} bytes", 1000L),
+                    string.Format("硬盘剩余大小:{0:N} bytes", 600L), string.Format("硬盘可用大小:{0:N} bytes", 500L)), Ui.Get<RichTextBox>(form, "rtbx_HarddiskInfo").Text);
+
+                agent = AnswerOnce("127.0.0.3", new ArrayList());
+                LogicDrivers drivers = new LogicDrivers(vmx);
+                drivers.initializeChannel();
+                Assert.Throws<SerializationException>(() => drivers.receive());
+                agent.Join();
             }
         }
 
@@ -140,6 +173,26 @@ namespace VPSController.Tests
                 Assert.Equal(1, Count(log.Text, "127.0.0.1:" + Environment.NewLine + "更新失败."));
                 Assert.Equal(0, UpdateSystemFunction.ThreadWorking);
             }
+        }
+
+        /// <summary>An agent at the given address that answers one request with the given result.</summary>
+        private static Thread AnswerOnce(string ip, object result)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Parse(ip), McServiceChannel.McServicePort);
+            listener.Start();
+            Thread agent = new Thread(delegate()
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    CommunicationData data = (CommunicationData)formatter.Deserialize(client.GetStream());
+                    data.Result = result;
+                    formatter.Serialize(client.GetStream(), data);
+                }
+                listener.Stop();
+            });
+            agent.Start();
+            return agent;
         }
 
         private static int Count(string text, string part)

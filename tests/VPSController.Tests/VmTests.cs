@@ -74,6 +74,12 @@ namespace VPSController.Tests
                 new VMOperation("", "", "", 0).startVM(vmx);
                 Assert.Equal(new[] { "操作失败" }, Ui.Click(form, "btn_startVM_Click"));
                 Assert.Equal(VmExecutionState.vmExecutionState_On, StateOf(vmx));
+
+                Ui.Get<TextBox>(form, "tbx_filePath").Text = Path.Combine(w.Vps, "missing", "winNetEnterprise.vmx");
+                Assert.Equal(new[] { "操作失败" }, Ui.Click(form, "Btn_viewState_Click"));
+                Button view = Ui.Get<Button>(form, "btn_viewState");
+                Assert.True(view.Enabled);
+                Assert.Equal("查看状态", view.Text);
             }
         }
 

@@ -58,23 +58,30 @@ namespace VPSController.VpsForms
             }
             else
             {
-                VPSController.Module.Vps vPSInfo = operation.getState(this.tbx_filePath.Text.Trim());
-                this.addInfoToLog("虚拟机ID", vPSInfo.ID.ToString());
-                this.addInfoToLog("系统名称", vPSInfo.DisplayName);
-                this.addInfoToLog("系统类型", vPSInfo.gOS);
-                this.addInfoToLog("进程ID", vPSInfo.PID.ToString());
-                this.addInfoToLog("系统状态", vPSInfo.State.ToString());
-                this.addInfoToLog("CPU个数", vPSInfo.Processors.ToString());
-                this.addInfoToLog("内存大小", vPSInfo.MemSize.ToString());
-                if (vPSInfo.State == VMCOMLib.VmExecutionState.vmExecutionState_On)
+                try
                 {
-                    this.addInfoToLog("当前IP", vPSInfo.Ip);
+                    VPSController.Module.Vps vPSInfo = operation.getState(this.tbx_filePath.Text.Trim());
+                    this.addInfoToLog("虚拟机ID", vPSInfo.ID.ToString());
+                    this.addInfoToLog("系统名称", vPSInfo.DisplayName);
+                    this.addInfoToLog("系统类型", vPSInfo.gOS);
+                    this.addInfoToLog("进程ID", vPSInfo.PID.ToString());
+                    this.addInfoToLog("系统状态", vPSInfo.State.ToString());
+                    this.addInfoToLog("CPU个数", vPSInfo.Processors.ToString());
+                    this.addInfoToLog("内存大小", vPSInfo.MemSize.ToString());
+                    if (vPSInfo.State == VMCOMLib.VmExecutionState.vmExecutionState_On)
+                    {
+                        this.addInfoToLog("当前IP", vPSInfo.Ip);
+                    }
+                    this.addInfoToLog("当前MAC", vPSInfo.Mac);
+                    this.addInfoToLog("磁盘01", vPSInfo.Disk1);
+                    this.addInfoToLog("磁盘02", vPSInfo.Disk2);
+                    this.addInfoToLog("=================================================================", "");
+                    vPSInfo = null;
                 }
-                this.addInfoToLog("当前MAC", vPSInfo.Mac);
-                this.addInfoToLog("磁盘01", vPSInfo.Disk1);
-                this.addInfoToLog("磁盘02", vPSInfo.Disk2);
-                this.addInfoToLog("=================================================================", "");
-                vPSInfo = null;
+                catch (System.Exception exception)
+                {
+                    MessageBox.Show("系统异常：" + exception.ToString(), "操作失败", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
             }
             operation = null;
             this.btn_viewState.Enabled = true;

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.IO;
 using McVpsService.Model;
 
 namespace VPSController.BLL
@@ -25,19 +23,18 @@ namespace VPSController.BLL
         }
 
         /// <summary>
-        /// 磁盘以名称传送，在这里还原成DriveInfo
+        /// 磁盘连同McService在VPS上读到的大小一起传送(LogicDriver[])；读完关闭通道
         /// </summary>
         public CommunicationData receive()
         {
-            CommunicationData data = _Channel.receive();
-            _Channel.close();
-            IList<DriveInfo> drives = new List<DriveInfo>();
-            foreach (string name in (string[])data.Result)
+            try
             {
-                drives.Add(new DriveInfo(name));
+                return _Channel.receive();
             }
-            data.Result = drives;
-            return data;
+            finally
+            {
+                _Channel.close();
+            }
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net.Sockets;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using McVpsService.Model;
 using VPSController.VpsUtility;
@@ -48,12 +49,33 @@ namespace VPSController.BLL
 
         public CommunicationData receive()
         {
-            return (CommunicationData)new BinaryFormatter().Deserialize(_Client.GetStream());
+            BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new ReplyBinder();
+            return (CommunicationData)formatter.Deserialize(_Client.GetStream());
         }
 
         public void close()
         {
-            _Client.Close();
+            if (_Client != null)
+                _Client.Close();
+        }
+
+        /// <summary>
+        /// McService的回复只能含有通讯数据用到的类型，其它类型一律拒绝
+        /// </summary>
+        private class ReplyBinder : SerializationBinder
+        {
+            private static readonly Type[] Allowed = { typeof(CommunicationData), typeof(LogicDriver), typeof(Guid) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type type in Allowed)
+                {
+                    if (type.FullName == typeName)
+                        return type;
+                }
+                throw new SerializationException("McService的回复中含有不允许的类型: " + typeName);
+            }
         }
     }
 }

@@ -34,15 +34,15 @@ namespace VPSController.BLL
             CommunicationData data = new CommunicationData();
             data.Type = "update";
             data.Command = Path.GetFileName(_UpdateFile);
+            McServiceChannel channel = null;
             try
             {
-                McServiceChannel channel = new McServiceChannel(_VmxFile);
+                channel = new McServiceChannel(_VmxFile);
                 data.DestinationIp = channel.Ip;
                 data.Result = File.ReadAllBytes(_UpdateFile);
                 channel.open();
                 channel.send(data);
                 data = channel.receive();
-                channel.close();
             }
             catch
             {
@@ -50,6 +50,8 @@ namespace VPSController.BLL
             }
             finally
             {
+                if (channel != null)
+                    channel.close();
                 lock (Result)
                 {
                     Result.Add(data);

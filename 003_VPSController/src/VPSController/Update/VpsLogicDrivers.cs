@@ -65,11 +65,11 @@ namespace VPSController.VpsForms
 
 
             McVpsService.Model.CommunicationData cmdDataInfo = (CommunicationData)result;            
-            IList<DriveInfo> di = (IList<DriveInfo>)cmdDataInfo.Result;
+            IList<LogicDriver> di = (IList<LogicDriver>)cmdDataInfo.Result;
             rtbx_HarddiskInfo.Text += Environment.NewLine;
             if (di!=null)
             {
-                foreach (DriveInfo diinfo in di)
+                foreach (LogicDriver diinfo in di)
                 {
                     rtbx_HarddiskInfo.Text += diinfo.Name + Environment.NewLine;
                     rtbx_HarddiskInfo.Text += String.Format("硬盘总大小:{0:N} bytes", diinfo.TotalSize) + Environment.NewLine;

@@ -33,10 +33,10 @@ namespace VPSController.VpsForms
                 {
                     _executing = true;
                     //截取掉最后的>> 来提供执行
-                    string cmd = rtbx_Command.Lines[rtbx_Command.Lines.Count() - 2].Remove(0, 2).ToLower();
+                    string cmd = rtbx_Command.Lines[rtbx_Command.Lines.Count() - 2].Remove(0, 2);
                     if (cmd.Length > 0)
                     {
-                        if (cmd == "exit")
+                        if (cmd.ToLower() == "exit")
                         {
                             DialogResult dr = MessageBox.Show("您此次的命令为EXIT，如果此操作执行，将导致本次链接VPS失效\n您确认要继续吗?", "RobinKestrel.警告.", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                             if (dr == DialogResult.Cancel)
@@ -56,7 +56,7 @@ namespace VPSController.VpsForms
                         Command.send(cmd);
                         Thread.Sleep(1000);
                         rtbx_Command.Text += Command.receive();
-                        if (cmd == "cls")
+                        if (cmd.ToLower() == "cls")
                         {
                             rtbx_Command.Text = "";
                         }
@@ -105,7 +105,7 @@ namespace VPSController.VpsForms
             {
                 if (e.KeyCode == Keys.V)
                 {
-                    Clipboard.SetDataObject("");
+                    e.SuppressKeyPress = true;
                 }
             }
         }

@@ -784,25 +784,27 @@ namespace VPSController
             tssl_Status.Text = "VPS开通中，请稍等。。。";
             this.Refresh();
 
-            //实例化VMOperation类
-            VMOperation objVMOperation = new VMOperation(tbx_servername.Text.Trim(), tbx_username.Text.Trim(), tbx_serverPassword.Text.Trim(), int.Parse(tbx_serverPort.Text.Trim()));
-
-            if (objVMOperation.ItemsCount >= 27)  //限制VM数量小于27个
-            {
-                MessageBox.Show("对不起，开通的VPS数量不能超过27个.");
-                btn_createVM.Enabled = true;
-                return;
-            }
-
-            //初始化实体VMEntity类
-            VMEntity objVMEntity = new VMEntity();
-            //向实体对象中添加配置
-            objVMEntity.addHostingConfig(tbx_VMDestinationDir.Text.Trim(), tbx_serverFtpDir.Text.Trim(), tbx_serverFtpUser.Text.Trim(), tbx_serverFtpPassword.Text.Trim(), tbx_EvteToSrc.Text.Trim(), tbx_ServUPath.Text.Trim()); ;
-
-            objVMEntity.addVMConfig(tbx_VMMachineName.Text.Trim(), tbx_VMprimary.Text.Trim(), tbx_VMManager.Text.Trim(), tbx_VMSystemPassword.Text.Trim(), tbx_VMIp.Text.Trim(), tbx_VMFtpPort.Text.Trim(), tbx_VMFtpUser.Text.Trim(), tbx_VMFtpPassword.Text.Trim(), tbx_VMgateway.Text.Trim(), tbx_VMdns1.Text.Trim(), tbx_VMdns2.Text.Trim(), cbx_DiskSize.Text.ToString(), cmbx_MemSize.Text.ToString());
-
+            VMOperation objVMOperation = null;
+            VMEntity objVMEntity = null;
             try
             {
+                //实例化VMOperation类
+                objVMOperation = new VMOperation(tbx_servername.Text.Trim(), tbx_username.Text.Trim(), tbx_serverPassword.Text.Trim(), int.Parse(tbx_serverPort.Text.Trim()));
+
+                if (objVMOperation.ItemsCount >= 27)  //限制VM数量小于27个
+                {
+                    MessageBox.Show("对不起，开通的VPS数量不能超过27个.");
+                    btn_createVM.Enabled = true;
+                    return;
+                }
+
+                //初始化实体VMEntity类
+                objVMEntity = new VMEntity();
+                //向实体对象中添加配置
+                objVMEntity.addHostingConfig(tbx_VMDestinationDir.Text.Trim(), tbx_serverFtpDir.Text.Trim(), tbx_serverFtpUser.Text.Trim(), tbx_serverFtpPassword.Text.Trim(), tbx_EvteToSrc.Text.Trim(), tbx_ServUPath.Text.Trim()); ;
+
+                objVMEntity.addVMConfig(tbx_VMMachineName.Text.Trim(), tbx_VMprimary.Text.Trim(), tbx_VMManager.Text.Trim(), tbx_VMSystemPassword.Text.Trim(), tbx_VMIp.Text.Trim(), tbx_VMFtpPort.Text.Trim(), tbx_VMFtpUser.Text.Trim(), tbx_VMFtpPassword.Text.Trim(), tbx_VMgateway.Text.Trim(), tbx_VMdns1.Text.Trim(), tbx_VMdns2.Text.Trim(), cbx_DiskSize.Text.ToString(), cmbx_MemSize.Text.ToString());
+
                 objVMOperation.createVM(objVMEntity);
 
                 tssl_Status.Text = "VPS开通已处理完毕。";

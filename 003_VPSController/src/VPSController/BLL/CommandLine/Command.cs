@@ -43,7 +43,7 @@ namespace VPSController.BLL.CommandLine
         public static string receive()
         {
             CommunicationData data = _Channel.receive();
-            if (_LastCommand == "exit")
+            if (_LastCommand.ToLower() == "exit")
                 _Channel.close();
             return (string)data.Result;
         }
