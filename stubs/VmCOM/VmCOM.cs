@@ -1,6 +1,6 @@
 // Stand-in for VMware GSX Server and its VmCOM server (stubs/, not the product's code).
-// It replaces 001_lib's Interop.VMCOMLib.dll at run time with plain managed code, for the members that
-// VPSController calls. A VM is its .vmx file of `key = "value"` lines: get_Config/set_Config read and
+// It replaces the Interop.VMCOMLib.dll that VMCOMLib/ builds, at run time, with plain managed code, for the
+// members that VPSController calls. A VM is its .vmx file of `key = "value"` lines: get_Config/set_Config read and
 // write them, guestinfo keys are kept there as `guestinfo.<key>`, absent keys read as "". The execution
 // state is kept as VMware marks it beside the .vmx: a `.vmx.lck` folder while on, a `.vmss` file while
 // suspended. The registered VMs are one path per line in VmServer.list beside this assembly.
