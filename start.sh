@@ -9,7 +9,7 @@ cd "$(dirname "$0")"
 data=${VPSC_DATA:-$HOME/vpscontroller}
 bin=build/VPSController
 
-dotnet build 003_VPSController/VPSController.csproj -o "$bin" -nologo -v q
+dotnet build VPSController/VPSController.csproj -o "$bin" -nologo -v q
 dotnet build stubs/VmCOM/Interop.VMCOMLib.csproj -o build/VmCOM -nologo -v q
 dotnet build stubs/McVpsService/McVpsService.csproj -o build/McVpsService -nologo -v q
 cp build/VmCOM/Interop.VMCOMLib.dll "$bin/"
