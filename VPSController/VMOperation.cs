@@ -233,14 +233,13 @@ namespace VPSController
 
                 int MemSize = int.Parse(vmc.get_Config("memsize"));
                 int ProcessCount = 1;
-                int Mory = int.Parse(vmc.get_Config("memsize"));
                 string ConfigFilename = vmc.ConfigFileName;
                 string DisplayName = vmc.get_Config("displayName");
                 string Disk1 = vmc.get_Config("scsi0:0.fileName");
                 string Disk2 = vmc.get_Config("scsi0:1.fileName");
                 VVMCOMLib.VmExecutionState State = vmc.ExecutionState;
 
-                _vp.addHardware(1, MemSize, Disk1, Disk2);
+                _vp.addHardware(ProcessCount, MemSize, Disk1, Disk2);
                 _vp.addOthInfo(DisplayName, ConfigFilename, "", State);
                 ls_Vps.Add(_vp);
             }

@@ -801,9 +801,9 @@ namespace VPSController
                 //初始化实体VMEntity类
                 objVMEntity = new VMEntity();
                 //向实体对象中添加配置
-                objVMEntity.addHostingConfig(tbx_VMDestinationDir.Text.Trim(), tbx_serverFtpDir.Text.Trim(), tbx_serverFtpUser.Text.Trim(), tbx_serverFtpPassword.Text.Trim(), tbx_EvteToSrc.Text.Trim(), tbx_ServUPath.Text.Trim()); ;
+                objVMEntity.addHostingConfig(tbx_VMDestinationDir.Text.Trim(), tbx_serverFtpDir.Text.Trim(), tbx_serverFtpUser.Text.Trim(), tbx_serverFtpPassword.Text.Trim(), tbx_EvteToSrc.Text.Trim(), tbx_ServUPath.Text.Trim());
 
-                objVMEntity.addVMConfig(tbx_VMMachineName.Text.Trim(), tbx_VMprimary.Text.Trim(), tbx_VMManager.Text.Trim(), tbx_VMSystemPassword.Text.Trim(), tbx_VMIp.Text.Trim(), tbx_VMFtpPort.Text.Trim(), tbx_VMFtpUser.Text.Trim(), tbx_VMFtpPassword.Text.Trim(), tbx_VMgateway.Text.Trim(), tbx_VMdns1.Text.Trim(), tbx_VMdns2.Text.Trim(), cbx_DiskSize.Text.ToString(), cmbx_MemSize.Text.ToString());
+                objVMEntity.addVMConfig(tbx_VMMachineName.Text.Trim(), tbx_VMprimary.Text.Trim(), tbx_VMManager.Text.Trim(), tbx_VMSystemPassword.Text.Trim(), tbx_VMIp.Text.Trim(), tbx_VMFtpPort.Text.Trim(), tbx_VMFtpUser.Text.Trim(), tbx_VMFtpPassword.Text.Trim(), tbx_VMgateway.Text.Trim(), tbx_VMdns1.Text.Trim(), tbx_VMdns2.Text.Trim(), cbx_DiskSize.Text, cmbx_MemSize.Text);
 
                 objVMOperation.createVM(objVMEntity);
 

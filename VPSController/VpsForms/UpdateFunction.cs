@@ -23,7 +23,7 @@ namespace VPSController.VpsForms
             DialogResult dr = fileDir.ShowDialog();
             if (dr == DialogResult.OK)
             {             
-                tbx_updateFile.Text = fileDir.FileName.ToString();                
+                tbx_updateFile.Text = fileDir.FileName;                
             }  
         }
 

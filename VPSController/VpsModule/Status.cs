@@ -95,9 +95,7 @@ namespace VPSController.VpsModule
             this.gbx_VpsInfo.TabStop = false;
             this.gbx_VpsInfo.Text = "VPS 管理";
             this.cbx_VpsStatus.FormattingEnabled = true;
-            ComboBox.ObjectCollection items = this.cbx_VpsStatus.Items;
-            object[] objArray = new object[] { "运行", "暂停", "停止" };
-            items.AddRange(objArray);
+            this.cbx_VpsStatus.Items.AddRange(new object[] { "运行", "暂停", "停止" });
             this.cbx_VpsStatus.Location = new Point(100, 0x7b);
             this.cbx_VpsStatus.Name = "cbx_VpsStatus";
             this.cbx_VpsStatus.Size = new Size(0x57, 20);

@@ -53,7 +53,7 @@ namespace VPSController.VpsUtility
         {
             try
             {
-                _VmCtl.Connect((VmConnectParams)_VmConnParams, _Vm_ConfigFile);
+                _VmCtl.Connect(_VmConnParams, _Vm_ConfigFile);
                 IsConnected = true;
             }
             catch
