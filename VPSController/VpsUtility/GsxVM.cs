@@ -153,33 +153,33 @@ namespace VPSController.VpsUtility
             for (int i = 0; i < 1; i++)
                 for (int j = 0; j < 1; j++)
                 {
-                    string SCSIPropval = string.Format("ide{0}:{1}", i, j);
+                    string IDEPropval = string.Format("ide{0}:{1}", i, j);
                     IDE s = new IDE();
 
                     try
                     {
-                        s.present = _VmCtl.get_Config(SCSIPropval + ".present");
+                        s.present = _VmCtl.get_Config(IDEPropval + ".present");
                     }
                     catch { }
                     if (string.IsNullOrEmpty(s.present) || s.present.ToLower() == "false") continue;
                     try
                     {
-                        s.fileName = _VmCtl.get_Config(SCSIPropval + ".fileName");
+                        s.fileName = _VmCtl.get_Config(IDEPropval + ".fileName");
                     }
                     catch { }
                     try
                     {
-                        s.deviceType = _VmCtl.get_Config(SCSIPropval + ".deviceType");
+                        s.deviceType = _VmCtl.get_Config(IDEPropval + ".deviceType");
                     }
                     catch { }
                     try
                     {
-                        s.startConnected = _VmCtl.get_Config(SCSIPropval + ".startConnected");
+                        s.startConnected = _VmCtl.get_Config(IDEPropval + ".startConnected");
                     }
                     catch { }
                     try
                     {
-                        s.mode = _VmCtl.get_Config(SCSIPropval + ".mode");
+                        s.mode = _VmCtl.get_Config(IDEPropval + ".mode");
                     }
                     catch { }
 
